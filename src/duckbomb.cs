@@ -1,0 +1,65 @@
+using UnityEngine;
+
+public class duckbomb : MonoBehaviour
+{
+
+    public GameObject splosion;
+
+    private Rigidbody rb;
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.tag == "bullet")
+        {
+            Instantiate(splosion, gameObject.transform.position, gameObject.transform.rotation);
+            Destroy(other.gameObject);
+            Destroy(gameObject);
+        }
+
+        // Killer or water contact also blows the bomb up, but only a bullet gets destroyed along
+        // with it.
+        if (other.tag == "killer" || other.tag == "water")
+        {
+            Instantiate(splosion, gameObject.transform.position, gameObject.transform.rotation);
+            Destroy(gameObject);
+        }
+
+    }
+
+    /// <summary>
+    /// Repeats both checks for anything that is still overlapping.
+    /// </summary>
+    private void OnTriggerStay(Collider other)
+    {
+        if (other.tag == "bullet")
+        {
+            Instantiate(splosion, gameObject.transform.position, gameObject.transform.rotation);
+            Destroy(other.gameObject);
+            Destroy(gameObject);
+        }
+
+        if (other.tag == "killer" || other.tag == "water")
+        {
+            Instantiate(splosion, gameObject.transform.position, gameObject.transform.rotation);
+            Destroy(gameObject);
+        }
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+        rb = GetComponent<Rigidbody>();
+
+        // Launched once at speed 50 along its facing; after that only physics moves it.
+        rb.velocity = gameObject.transform.forward * 50;
+
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Random = UnityEngine.Random;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Pulses the sprite alpha between 0 and 0.5 by 0.01 per fixed step.
+/// </summary>
+public class ghost : MonoBehaviour {
+	private int count;
+
+	private bool darkening;
+
+	// Use this for initialization
+	private void Start () {
+		SpriteRenderer component = gameObject.GetComponent<SpriteRenderer>();
+		Color color = component.color;
+		color.a = 0.5f;
+		component.color = color;
+	}
+
+	private void FixedUpdate () {
+		// Both blocks can run in one step when the flag flips; for example, reaching alpha 0 sets
+		// darkening false, and the second block then adds 0.01 in that same step.
+		if (darkening) {
+			SpriteRenderer component = gameObject.GetComponent<SpriteRenderer>();
+			Color color = component.color;
+			color.a -= 0.01f;
+			if (color.a <= 0f) {
+				darkening = false;
+			}
+			component.color = color;
+		}
+		if (!darkening) {
+			SpriteRenderer component2 = gameObject.GetComponent<SpriteRenderer>();
+			Color color2 = component2.color;
+			color2.a += 0.01f;
+			if (color2.a >= 0.5f) {
+				darkening = true;
+			}
+			component2.color = color2;
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Random = UnityEngine.Random;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Flies at the player at 200 units per second and explodes on a bullet or on touching the player.
+/// </summary>
+public class greenwasp : MonoBehaviour {
+	public GameObject splosion;
+
+	public GameObject player;
+
+	private void OnTriggerEnter(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+		// Player contact only destroys this enemy; any damage to the player has to come from the
+		// player's side.
+		if (other.tag == "Player") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(base.gameObject);
+		}
+	}
+
+	private void OnTriggerStay(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+	}
+
+	// Use this for initialization
+	private void Start () {	}
+
+	private void FixedUpdate () {
+		if (player != null) {
+			Vector3 vector = player.transform.position - base.transform.position;
+			// LookRotation needs a non-zero vector, so it only gives a usable rotation while the
+			// two positions differ.
+			base.transform.rotation = Quaternion.LookRotation(vector);
+			GetComponent<Rigidbody>().velocity = base.transform.forward * 200f;
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Random = UnityEngine.Random;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Fires a missile every 151 fixed steps while the player is within 250 units.
+/// </summary>
+public class gun : MonoBehaviour {
+	public GameObject player;
+
+	public GameObject splosion;
+
+	public GameObject missile;
+
+	private int count;
+
+	// Use this for initialization
+	private void Start () {
+		// Starting above 150 makes the first shot fire on the first step in range.
+		count = 151;
+	}
+
+	private void OnTriggerEnter(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+	}
+
+	private void OnTriggerStay(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+	}
+
+	private void FixedUpdate () {
+		// Unlike the other shooters, player is not null-checked here.
+		if (Vector3.Distance(base.transform.position, player.transform.position) < 250f) {
+			count++;
+			if (count > 150) {
+				Instantiate(missile, base.transform.position, base.transform.rotation);
+				count = 0;
+			}
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Random = UnityEngine.Random;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Homes at 20 units per second within 250 units of the player and stays still outside that range.
+/// </summary>
+public class homingwasp : MonoBehaviour {
+	public GameObject splosion;
+
+	public GameObject player;
+
+	private void OnTriggerEnter(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+	}
+
+	private void OnTriggerStay(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+	}
+
+	// Use this for initialization
+	private void Start () {	}
+
+	private void FixedUpdate () {
+		if (player != null) {
+			if (Vector3.Distance(base.transform.position, player.transform.position) < 250f) {
+				Vector3 vector = player.transform.position - base.transform.position;
+				base.transform.rotation = Quaternion.LookRotation(vector);
+				// return skips the velocity reset below.
+				GetComponent<Rigidbody>().velocity = base.transform.forward * 20f;
+				return;
+			}
+			// Velocity is zeroed every step out of range, so it does not drift after leaving the
+			// range.
+			GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 0f);
+		}
+	}
+}

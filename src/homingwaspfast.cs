@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Random = UnityEngine.Random;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// A fast homing projectile: it chases within 500 units and destroys itself beyond that.
+/// </summary>
+public class homingwaspfast : MonoBehaviour {
+	public GameObject splosion;
+
+	public GameObject player;
+
+	private void OnTriggerEnter(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+		if (other.tag == "Player") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(base.gameObject);
+		}
+	}
+
+	private void OnTriggerStay(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+	}
+
+	// Use this for initialization
+	private void Start () {	}
+
+	private void FixedUpdate () {
+		if (player != null) {
+			if (Vector3.Distance(base.transform.position, player.transform.position) < 500f) {
+				Vector3 vector = player.transform.position - base.transform.position;
+				base.transform.rotation = Quaternion.LookRotation(vector);
+				GetComponent<Rigidbody>().velocity = base.transform.forward * 50f;
+				// X is forced to -10 after aiming, so the LookRotation X component is replaced and
+				// the missile always drifts toward -X.
+				GetComponent<Rigidbody>().velocity = new Vector3(-10f, GetComponent<Rigidbody>().velocity.y, GetComponent<Rigidbody>().velocity.z);
+				return;
+			}
+			// Leaving the 500-unit range destroys it without an explosion.
+			Destroy(base.gameObject);
+		}
+	}
+}

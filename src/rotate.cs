@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Random = UnityEngine.Random;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Spins about the local Z axis by speed degrees per fixed step.
+/// </summary>
+public class rotate : MonoBehaviour {
+	public float speed;
+
+	// Use this for initialization
+	private void Start () {	}
+
+	private void FixedUpdate () {
+		base.gameObject.transform.Rotate(0f, 0f, speed);
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Random = UnityEngine.Random;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Bobs along its forward axis and Y like heliduck, but explodes when shot.
+/// </summary>
+public class wasp : MonoBehaviour {
+	public GameObject splosion;
+
+	public float xspeed;
+
+	public float yspeed;
+
+	public int xdistance;
+
+	public int ydistance;
+
+	private int xcount;
+
+	private int ycount;
+
+	// Use this for initialization
+	private void Start () {	}
+
+	private void OnTriggerEnter(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+	}
+
+	private void OnTriggerStay(Collider other) {
+		if (other.tag == "bullet") {
+			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Destroy(other.gameObject);
+			Destroy(base.gameObject);
+		}
+	}
+
+	private void FixedUpdate () {
+		xcount++;
+		ycount++;
+		// Counts use a strict >, so each direction lasts distance+1 steps.
+		if (xcount > xdistance) {
+			xspeed = -xspeed;
+			xcount = 0;
+		}
+		if (ycount > ydistance) {
+			yspeed = -yspeed;
+			ycount = 0;
+		}
+		GetComponent<Rigidbody>().velocity = new Vector3(base.transform.forward.x * xspeed, base.transform.up.y * yspeed, base.transform.forward.z * xspeed);
+	}
+}
