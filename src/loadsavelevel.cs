@@ -30,6 +30,7 @@ public class loadsavelevel : MonoBehaviour {
 		PlayerPrefs.SetInt("level", Application.loadedLevel + 1);
 		PlayerPrefs.Save();
 		planerotator.checkpointed = false;
+		DIEHANDER.hitstaken = 0;
 		Application.LoadLevel(Application.loadedLevel + 1);
 	}
 

@@ -25,6 +25,7 @@ public class musicmanager : MonoBehaviour {
 		}
 		// DontDestroyOnLoad runs even for duplicates, so every copy survives scene changes.
 		DontDestroyOnLoad(base.gameObject);
+		SceneManager.activeSceneChanged += (from, to) => OnSceneWasChanged();
 	}
 
 	/// <summary>

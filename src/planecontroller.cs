@@ -313,13 +313,14 @@ public void OnPreloadRewardedVideo(int loaded)
 }
 public void ShowAd()
 {
-    
+    GameDistribution.Instance.ShowAd();
 }
 public void ShowRewardedAd()
 {
+    GameDistribution.Instance.ShowRewardedAd();
 }
 public void PreloadRewardedAd()
 {
-   
+    GameDistribution.Instance.PreloadRewardedAd();
 }
 }
