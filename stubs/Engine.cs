@@ -19,7 +19,10 @@ namespace UnityEngine
         /// <summary>Empties the scene and the engine's state, and opens the given level.</summary>
         public static void Reset(int level)
         {
-            objects.Clear();
+            foreach (var o in objects.ToArray())
+            {
+                Object.Destroy(o);
+            }
             touching.Clear();
             SceneManager.Clear();
             Input.Clear();
