@@ -70,7 +70,8 @@ public static class Program
                 }
             }
         }
-        Console.WriteLine($"after step {step}: plane alive {planecontroller.isalive}, hitstaken {DIEHANDER.hitstaken}, level {Application.loadedLevel}");
+        var plane = UnityEngine.Object.FindObjectsOfType<planecontroller>();
+        Console.WriteLine($"after step {step}: plane at {(plane.Length > 0 ? plane[0].transform.position.ToString() : "none")}, alive {planecontroller.isalive}, hitstaken {DIEHANDER.hitstaken}, level {Application.loadedLevel}");
         foreach (string key in new[] { "level", "hitstaken" + Level, "unlocked" + Level })
         {
             Console.WriteLine($"PlayerPrefs {key} = {(PlayerPrefs.HasKey(key) ? PlayerPrefs.GetInt(key).ToString() : "none")}");
@@ -78,11 +79,11 @@ public static class Program
     }
 
     /// <summary>The flight level: the player, a checkpoint, a wasp to shoot down, a gun that fires
-    /// missiles across the way, and the level end.</summary>
+    /// missiles across the way, water below and the level end.</summary>
     static void Build()
     {
         var level = LevelBuilder.Player(new Vector3(0, 0, 0));
-        LevelBuilder.Make("checkpoint", "checkpoint", 3, new Vector3(60, 0, 0));
+        LevelBuilder.Make("checkpoint", "checkpoint", 3, new Vector3(60, 0, 0)).transform.rotation = Quaternion.Euler(0, 0, 90);
 
         var target = LevelBuilder.Make("wasp", "enemy", 4, new Vector3(150, 0, 0));
         target.AddComponent<Rigidbody>();
@@ -97,6 +98,7 @@ public static class Program
         gunscript.splosion = level.splosion;
         gunscript.missile = missile;
 
+        LevelBuilder.Make("water", "water", 30, new Vector3(150, -60, 0));
         LevelBuilder.Make("level end", "Finish", 5, new Vector3(400, 0, 0)).AddComponent<loadsavelevel>();
     }
 }

@@ -74,7 +74,7 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour m) => m.enabled && m.Alive && m.gameObject.activeInHierarchy;
 
-        internal static IEnumerable<SphereCollider> Colliders()
+        internal static SphereCollider[] Colliders()
         {
             return objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<SphereCollider>()).Where(c => c is not null).ToArray();
         }
@@ -83,7 +83,7 @@ namespace UnityEngine
         /// OnTriggerStay after it when either is a trigger, and OnCollisionEnter once when neither is.</summary>
         static void Contacts()
         {
-            var colliders = Colliders().ToArray();
+            var colliders = Colliders();
             var overlaps = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Length; i++)
             {

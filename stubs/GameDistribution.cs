@@ -9,6 +9,7 @@ public class GameDistribution
 
     public static event Action OnResumeGame;
     public static event Action OnPauseGame;
+    /// <summary>Never raised: no rewarded video plays here.</summary>
     public static event Action OnRewardedVideoSuccess;
     public static event Action OnRewardedVideoFailure;
     public static event Action<int> OnPreloadRewardedVideo;

@@ -32,7 +32,7 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             var copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
-            foreach (var c in original.components.Skip(1))
+            foreach (var c in original.components.Where(c => c is not Transform))
             {
                 copy.components.Add(c.CopyTo(copy));
             }

@@ -55,7 +55,7 @@ namespace UnityEngine
 
     public struct LayerMask
     {
-        int value;
+        public int value { get; set; }
 
         /// <summary>Every object here is on the one layer, Default (layer 0).</summary>
         public static int GetMask(params string[] layerNames) => layerNames.Contains("Default") ? 1 : 0;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -67,5 +69,22 @@ public class MiscTests : Stage
         scenery.AddComponent<particlebeam>();
         Run(2);
         Assert.Null(look.tex);
+    }
+
+    [Fact]
+    public void The_example_flies_its_level_past_the_checkpoint_shoots_the_wasp_and_reaches_the_level_end()
+    {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetIn(new StringReader("100\n60 shoot\n400\n"));
+        Console.SetOut(output);
+        Program.Main();
+        Console.SetOut(console);
+        Assert.Contains("step 70: checkpoint taken at (60, 0, 0)", output.ToString());
+        Assert.Contains("step 101: made bullet(Clone)", output.ToString());
+        Assert.Contains("step 118: destroyed wasp", output.ToString());
+        Assert.Contains("step 492: level 2 loaded", output.ToString());
+        Assert.Contains("PlayerPrefs level = 2", output.ToString());
+        Assert.Contains("PlayerPrefs hitstaken1 = 0", output.ToString());
     }
 }
