@@ -75,10 +75,10 @@ namespace UnityEngine
             foreach (var c in Engine.Colliders())
             {
                 Vector3 toCentre = c.transform.position - origin;
-                float along = Vector3.Dot(toCentre, d), r2 = c.radius * c.radius;
-                float miss2 = Vector3.Dot(toCentre, toCentre) - along * along;
+                float along = Vector3.Dot(toCentre, d), r2 = c.radius * c.radius, centre2 = Vector3.Dot(toCentre, toCentre);
+                float miss2 = centre2 - along * along;
                 if ((layerMask & 1) == 0 || (c.isTrigger && queryTriggerInteraction == QueryTriggerInteraction.Ignore)
-                    || Vector3.Dot(toCentre, toCentre) <= r2 || along < 0 || miss2 > r2)
+                    || centre2 <= r2 || along < 0 || miss2 > r2)
                 {
                     continue;
                 }
