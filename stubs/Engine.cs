@@ -80,37 +80,40 @@ namespace UnityEngine
         }
 
         /// <summary>Overlapping spheres get OnTriggerEnter on the first step of the overlap and
-        /// OnTriggerStay after it when either is a trigger, and OnCollisionEnter once when neither is.</summary>
+        /// OnTriggerStay after it when either is a trigger, and OnCollisionEnter once when neither is.
+        /// The step's pairs are found first and all get their messages, as in Unity, where an
+        /// object destroyed by one of them is only gone at the end of the frame.</summary>
         static void Contacts()
         {
             var colliders = Colliders();
-            var overlaps = new HashSet<(Collider, Collider)>();
+            var overlaps = new List<(Collider, Collider)>();
             for (int i = 0; i < colliders.Length; i++)
             {
                 for (int j = i + 1; j < colliders.Length; j++)
                 {
                     SphereCollider a = colliders[i], b = colliders[j];
-                    if (!a.Alive || !b.Alive || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy
-                        || Vector3.Distance(a.transform.position, b.transform.position) > a.radius + b.radius)
+                    if (Vector3.Distance(a.transform.position, b.transform.position) <= a.ScaledRadius + b.ScaledRadius)
                     {
-                        continue;
-                    }
-                    overlaps.Add((a, b));
-                    bool entered = !touching.Contains((a, b));
-                    if (a.isTrigger || b.isTrigger)
-                    {
-                        string message = entered ? "OnTriggerEnter" : "OnTriggerStay";
-                        SendAll(a.gameObject, message, b);
-                        SendAll(b.gameObject, message, a);
-                    }
-                    else if (entered)
-                    {
-                        SendAll(a.gameObject, "OnCollisionEnter", new Collision(b.gameObject));
-                        SendAll(b.gameObject, "OnCollisionEnter", new Collision(a.gameObject));
+                        overlaps.Add((a, b));
                     }
                 }
             }
-            touching = overlaps;
+            foreach (var (a, b) in overlaps)
+            {
+                bool entered = !touching.Contains((a, b));
+                if (a.isTrigger || b.isTrigger)
+                {
+                    string message = entered ? "OnTriggerEnter" : "OnTriggerStay";
+                    SendAll(a.gameObject, message, b);
+                    SendAll(b.gameObject, message, a);
+                }
+                else if (entered)
+                {
+                    SendAll(a.gameObject, "OnCollisionEnter", new Collision(b.gameObject));
+                    SendAll(b.gameObject, "OnCollisionEnter", new Collision(a.gameObject));
+                }
+            }
+            touching = new HashSet<(Collider, Collider)>(overlaps);
         }
 
         /// <summary>Destroys every object not kept by DontDestroyOnLoad, opens the level and raises

@@ -32,10 +32,14 @@ namespace UnityEngine
         public bool isTrigger;
     }
 
-    /// <summary>The only shape: a sphere of radius around the object's position.</summary>
+    /// <summary>The only shape: a sphere of the scaled radius around the object's position.</summary>
     public class SphereCollider : Collider
     {
         public float radius = 0.5f;
+
+        /// <summary>The radius times the largest absolute part of the transform's scale, as Unity
+        /// scales a sphere; here a parent's scale is not passed on to its children.</summary>
+        internal float ScaledRadius => radius * Math.Max(Math.Abs(transform.localScale.x), Math.Max(Math.Abs(transform.localScale.y), Math.Abs(transform.localScale.z)));
     }
 
     public class Collision
@@ -75,7 +79,7 @@ namespace UnityEngine
             foreach (var c in Engine.Colliders())
             {
                 Vector3 toCentre = c.transform.position - origin;
-                float along = Vector3.Dot(toCentre, d), r2 = c.radius * c.radius, centre2 = Vector3.Dot(toCentre, toCentre);
+                float along = Vector3.Dot(toCentre, d), r2 = c.ScaledRadius * c.ScaledRadius, centre2 = Vector3.Dot(toCentre, toCentre);
                 float miss2 = centre2 - along * along;
                 if ((layerMask & 1) == 0 || (c.isTrigger && queryTriggerInteraction == QueryTriggerInteraction.Ignore)
                     || centre2 <= r2 || along < 0 || miss2 > r2)

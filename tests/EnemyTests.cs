@@ -214,6 +214,17 @@ public class EnemyTests : Stage
         Near(10, ring.transform.position.y, 0.05f);
     }
 
+    [Fact]
+    public void A_growing_shot_reaches_a_killer_at_its_grown_size()
+    {
+        var shot = Thing("bulletgrow", "enemy", 1, 0).AddComponent<bulletgrow>();
+        Thing("wall", "killer", 1, 2.5f);
+        Run(40);
+        Assert.True(shot != null);
+        Run(1);
+        Assert.True(shot == null);
+    }
+
     [Theory]
     [InlineData(typeof(baddiebullet), 4001)]
     [InlineData(typeof(ringbullethumongous), 1001)]

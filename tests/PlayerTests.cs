@@ -129,6 +129,17 @@ public class PlayerTests : Stage
         Assert.True(level.plane != null);
     }
 
+    [Fact]
+    public void A_green_wasp_ramming_the_plane_costs_it_one_hit()
+    {
+        var level = LevelBuilder.Player(Origin);
+        // From behind, it meets the rig's sphere in the same step as the plane's.
+        var wasp = Enemy(typeof(greenwasp), -30, player: level.plane);
+        Run(10);
+        Assert.True(wasp == null);
+        Assert.Equal(1, DIEHANDER.hitstaken);
+    }
+
     [Theory]
     [InlineData("killer")]
     [InlineData("water")]
