@@ -79,7 +79,7 @@ namespace UnityEngine
             foreach (var c in Engine.Colliders())
             {
                 Vector3 toCentre = c.transform.position - origin;
-                float along = Vector3.Dot(toCentre, d), r2 = c.ScaledRadius * c.ScaledRadius, centre2 = Vector3.Dot(toCentre, toCentre);
+                float along = Vector3.Dot(toCentre, d), r = c.ScaledRadius, r2 = r * r, centre2 = Vector3.Dot(toCentre, toCentre);
                 float miss2 = centre2 - along * along;
                 if ((layerMask & 1) == 0 || (c.isTrigger && queryTriggerInteraction == QueryTriggerInteraction.Ignore)
                     || centre2 <= r2 || along < 0 || miss2 > r2)
