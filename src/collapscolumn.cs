@@ -24,7 +24,7 @@ public class collapscolumn : MonoBehaviour
             rig.freezeRotation = false;
             rig.constraints = RigidbodyConstraints.None;
             rig.constraints = RigidbodyConstraints.FreezeRotationX;
-            rig.constraints = RigidbodyConstraints.FreezeRotationZ;
+            rig.constraints |= RigidbodyConstraints.FreezeRotationZ;
 
 
         }

@@ -7,10 +7,16 @@ public class duckbomb : MonoBehaviour
 
     private Rigidbody rb;
 
+    // Set when the bomb blows up, so a contact that comes before the destroy is done does not blow
+    // it up again.
+    private bool blown;
+
     private void OnTriggerEnter(Collider other)
     {
+        if (blown) return;
         if (other.tag == "bullet")
         {
+            blown = true;
             Instantiate(splosion, gameObject.transform.position, gameObject.transform.rotation);
             Destroy(other.gameObject);
             Destroy(gameObject);
@@ -20,6 +26,7 @@ public class duckbomb : MonoBehaviour
         // with it.
         if (other.tag == "killer" || other.tag == "water")
         {
+            blown = true;
             Instantiate(splosion, gameObject.transform.position, gameObject.transform.rotation);
             Destroy(gameObject);
         }
@@ -27,12 +34,14 @@ public class duckbomb : MonoBehaviour
     }
 
     /// <summary>
-    /// Repeats both checks for anything that is still overlapping.
+    /// Repeats both checks for anything that is still overlapping, until the bomb has blown up.
     /// </summary>
     private void OnTriggerStay(Collider other)
     {
+        if (blown) return;
         if (other.tag == "bullet")
         {
+            blown = true;
             Instantiate(splosion, gameObject.transform.position, gameObject.transform.rotation);
             Destroy(other.gameObject);
             Destroy(gameObject);
@@ -40,6 +49,7 @@ public class duckbomb : MonoBehaviour
 
         if (other.tag == "killer" || other.tag == "water")
         {
+            blown = true;
             Instantiate(splosion, gameObject.transform.position, gameObject.transform.rotation);
             Destroy(gameObject);
         }

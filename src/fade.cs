@@ -5,14 +5,15 @@ using Random = UnityEngine.Random;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Looks up a Texture2D component, which is not a Component type, so tex is always null afterwards.
+/// Looks up a Texture2D component when none is assigned; Texture2D is not a Component type, so
+/// the look-up finds nothing.
 /// </summary>
 public class fade : MonoBehaviour {
 	public Texture2D tex;
 
 	// Use this for initialization
 	private void Start () {
-		tex = gameObject.GetComponent<Texture2D>();
+		if (tex == null) tex = gameObject.GetComponent<Texture2D>();
 	}
 
 	private void FixedUpdate () {}

@@ -53,7 +53,7 @@ public class finalhead : MonoBehaviour
 				count2++;
 				// Wasps are sent only when the player is more than 4000 units from the weak point,
 				// and at most once every 301 steps.
-				if (count2 > 300 &&Vector3.Distance(weakpoint.transform.position, player.transform.position)>4000)
+				if (count2 > 300 && weakpoint != null &&Vector3.Distance(weakpoint.transform.position, player.transform.position)>4000)
 				{ 
 					GameObject fp = Instantiate(green, gun.transform.position, gun.transform.rotation);
 					fp.GetComponent<greenwasp>().player = player; 

@@ -39,8 +39,7 @@ public class gun : MonoBehaviour {
 	}
 
 	private void FixedUpdate () {
-		// Unlike the other shooters, player is not null-checked here.
-		if (Vector3.Distance(base.transform.position, player.transform.position) < 250f) {
+		if (player != null && Vector3.Distance(base.transform.position, player.transform.position) < 250f) {
 			count++;
 			if (count > 150) {
 				Instantiate(missile, base.transform.position, base.transform.rotation);

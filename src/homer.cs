@@ -37,7 +37,7 @@ public class homer : MonoBehaviour
     {
         // Homing only runs within 250 units; farther out the rigidbody keeps whatever velocity it
         // last had.
-        if (Vector3.Distance(transform.position, player.transform.position) < 250 )
+        if (player != null && Vector3.Distance(transform.position, player.transform.position) < 250 )
         {
             
 

@@ -77,6 +77,17 @@ public class EnemyTests : Stage
         Assert.Equal(1, Count("splosion(Clone)"));
     }
 
+    [Fact]
+    public void Duckbomb_blows_up_once_on_water_and_a_bullet_in_one_step()
+    {
+        var bomb = Enemy(typeof(duckbomb), 0);
+        Thing("water", "water", 1, 0, -2);
+        Thing("bullet", "bullet", 1, 0, 2);
+        Run(1);
+        Assert.True(bomb == null);
+        Assert.Equal(1, Count("splosion(Clone)"));
+    }
+
     [Theory]
     [InlineData(typeof(backupduck), 250)]
     [InlineData(typeof(followwasp), 0)]
@@ -352,7 +363,7 @@ public class EnemyTests : Stage
         Assert.Equal(RigidbodyConstraints.FreezeAll, column.GetComponent<Rigidbody>().constraints);
         player.transform.position = new Vector3(400, 0, 0);
         Run(1);
-        Assert.Equal(RigidbodyConstraints.FreezeRotationZ, column.GetComponent<Rigidbody>().constraints);
+        Assert.Equal(RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ, column.GetComponent<Rigidbody>().constraints);
     }
 
     [Fact]
