@@ -1,8 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Random = UnityEngine.Random;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Looks up a Texture2D component when none is assigned; Texture2D is not a Component type, so

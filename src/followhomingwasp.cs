@@ -1,8 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Random = UnityEngine.Random;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Moves in the Y/Z plane toward the player, locks its X to the player's X once they line up, and

@@ -1,8 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Random = UnityEngine.Random;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Bobs back and forth in X and Y and tracks the player's X between trigger and endpoint, like

@@ -1,8 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Random = UnityEngine.Random;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Pulses the sprite alpha between 0 and 0.5 by 0.01 per fixed step.

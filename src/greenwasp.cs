@@ -1,8 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Random = UnityEngine.Random;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Flies at the player at 200 units per second and explodes on a bullet or on touching the player.

@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Random = UnityEngine.Random;
 using UnityEngine.SceneManagement;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Random = UnityEngine.Random;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Takes 126 hits to destroy, fading from green toward red as energy falls.

@@ -117,11 +117,6 @@ namespace UnityEngine
         public static float volume = 1;
     }
 
-    /// <summary>Named only by the scripts' using lines.</summary>
-    public static class Random
-    {
-    }
-
     public class AudioClip : Object
     {
     }

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's UI, scene management and social platform namespaces, not
-// the real ones.
+// Stand-in for the Unity engine's UI and scene management namespaces, not the real ones.
 using System;
 
 namespace UnityEngine.UI
@@ -31,13 +30,5 @@ namespace UnityEngine.SceneManagement
         internal static void Changed() => activeSceneChanged?.Invoke(default, default);
 
         internal static void Clear() => activeSceneChanged = null;
-    }
-}
-
-namespace UnityEngine.SocialPlatforms
-{
-    /// <summary>The namespace is named only by the scripts' using lines.</summary>
-    public interface ISocialPlatform
-    {
     }
 }
