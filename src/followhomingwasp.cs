@@ -43,17 +43,17 @@ public class followhomingwasp : MonoBehaviour {
 		direction.Normalize();
 		GetComponent<Rigidbody>().velocity = new Vector3(0f, -direction.y * speed, -direction.x * speed);
 		if (following) {
-			base.transform.position = new Vector3(player.transform.position.x, base.transform.position.y, base.transform.position.z);
+			transform.position = new Vector3(player.transform.position.x, transform.position.y, transform.position.z);
 			// Within half a unit of the endpoint in X, following ends; activated keeps the check
 			// at line 51 from restarting it, and speed 0 halts the chase.
-			if ((double)base.transform.position.x < endpoint.transform.position.x + 0.5 && (double)base.transform.position.x > endpoint.transform.position.x - 0.5) {
+			if (transform.position.x < endpoint.transform.position.x + 0.5 && transform.position.x > endpoint.transform.position.x - 0.5) {
 				following = false;
 				activated = true;
 				speed = 0f;
 			}
 		}
 		// Starts following once the player is within half a unit in X.
-		if (!following && !activated && (double)player.transform.position.x < (double)base.transform.position.x + 0.5 && (double)player.transform.position.x > (double)base.transform.position.x - 0.5) {
+		if (!following && !activated && player.transform.position.x < transform.position.x + 0.5 && player.transform.position.x > transform.position.x - 0.5) {
 			following = true;
 		}
 	}

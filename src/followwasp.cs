@@ -55,18 +55,18 @@ public class followwasp : MonoBehaviour {
 			yspeed = -yspeed;
 			ycount = 0;
 		}
-		GetComponent<Rigidbody>().velocity = new Vector3(base.transform.forward.x * xspeed, base.transform.up.y * yspeed, base.transform.forward.z * xspeed);
+		GetComponent<Rigidbody>().velocity = new Vector3(transform.forward.x * xspeed, transform.up.y * yspeed, transform.forward.z * xspeed);
 		if (following) {
-			base.transform.position = new Vector3(player.transform.position.x, base.transform.position.y, base.transform.position.z);
+			transform.position = new Vector3(player.transform.position.x, transform.position.y, transform.position.z);
 			// Unlike followhomingwasp, speeds are kept, so the bobbing goes on after the endpoint
 			// is reached.
-			if ((double)base.transform.position.x < endpoint.transform.position.x + 0.5 && (double)base.transform.position.x > endpoint.transform.position.x - 0.5) {
+			if (transform.position.x < endpoint.transform.position.x + 0.5 && transform.position.x > endpoint.transform.position.x - 0.5) {
 				following = false;
 				activated = true;
 			}
 		}
 		// activated stays true once set, so following can start only once.
-		if (!following && !activated && (double)player.transform.position.x < (double)base.transform.position.x + 0.5 && (double)player.transform.position.x > (double)base.transform.position.x - 0.5) {
+		if (!following && !activated && player.transform.position.x < transform.position.x + 0.5 && player.transform.position.x > transform.position.x - 0.5) {
 			following = true;
 		}
 	}

@@ -10,23 +10,23 @@ public class greenwasp : MonoBehaviour {
 
 	private void OnTriggerEnter(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		// Player contact only destroys this enemy; any damage to the player has to come from the
 		// player's side.
 		if (other.tag == "Player") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
-			Destroy(base.gameObject);
+			Instantiate(splosion, transform.position, transform.rotation);
+			Destroy(gameObject);
 		}
 	}
 
 	private void OnTriggerStay(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -35,11 +35,11 @@ public class greenwasp : MonoBehaviour {
 
 	private void FixedUpdate () {
 		if (player != null) {
-			Vector3 vector = player.transform.position - base.transform.position;
+			Vector3 vector = player.transform.position - transform.position;
 			// LookRotation needs a non-zero vector, so it only gives a usable rotation while the
 			// two positions differ.
-			base.transform.rotation = Quaternion.LookRotation(vector);
-			GetComponent<Rigidbody>().velocity = base.transform.forward * 200f;
+			transform.rotation = Quaternion.LookRotation(vector);
+			GetComponent<Rigidbody>().velocity = transform.forward * 200f;
 		}
 	}
 }

@@ -20,25 +20,25 @@ public class gun : MonoBehaviour {
 
 	private void OnTriggerEnter(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	private void OnTriggerStay(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	private void FixedUpdate () {
-		if (player != null && Vector3.Distance(base.transform.position, player.transform.position) < 250f) {
+		if (player != null && Vector3.Distance(transform.position, player.transform.position) < 250f) {
 			count++;
 			if (count > 150) {
-				Instantiate(missile, base.transform.position, base.transform.rotation);
+				Instantiate(missile, transform.position, transform.rotation);
 				count = 0;
 			}
 		}

@@ -21,10 +21,10 @@ public class gunduckgiant : MonoBehaviour {
 	}
 
 	private void FixedUpdate () {
-		if (player != null && Vector3.Distance(base.transform.position, player.transform.position) < 700f) {
+		if (player != null && Vector3.Distance(transform.position, player.transform.position) < 700f) {
 			count++;
 			if (count > 150) {
-				Instantiate(missile, base.transform.position, base.transform.rotation);
+				Instantiate(missile, transform.position, transform.rotation);
 				count = 0;
 			}
 		}

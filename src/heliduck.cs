@@ -33,6 +33,6 @@ public class heliduck : MonoBehaviour {
 		}
 		// Only the X/Z parts of forward and the Y part of up are used, so a tilted object moves
 		// more slowly.
-		GetComponent<Rigidbody>().velocity = new Vector3(base.transform.forward.x * xspeed, base.transform.up.y * yspeed, base.transform.forward.z * xspeed);
+		GetComponent<Rigidbody>().velocity = new Vector3(transform.forward.x * xspeed, transform.up.y * yspeed, transform.forward.z * xspeed);
 	}
 }

@@ -10,17 +10,17 @@ public class homingwasp : MonoBehaviour {
 
 	private void OnTriggerEnter(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	private void OnTriggerStay(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -29,11 +29,11 @@ public class homingwasp : MonoBehaviour {
 
 	private void FixedUpdate () {
 		if (player != null) {
-			if (Vector3.Distance(base.transform.position, player.transform.position) < 250f) {
-				Vector3 vector = player.transform.position - base.transform.position;
-				base.transform.rotation = Quaternion.LookRotation(vector);
+			if (Vector3.Distance(transform.position, player.transform.position) < 250f) {
+				Vector3 vector = player.transform.position - transform.position;
+				transform.rotation = Quaternion.LookRotation(vector);
 				// return skips the velocity reset below.
-				GetComponent<Rigidbody>().velocity = base.transform.forward * 20f;
+				GetComponent<Rigidbody>().velocity = transform.forward * 20f;
 				return;
 			}
 			// Velocity is zeroed every step out of range, so it does not drift after leaving the

@@ -10,21 +10,21 @@ public class homingwaspfast : MonoBehaviour {
 
 	private void OnTriggerEnter(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		if (other.tag == "Player") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
-			Destroy(base.gameObject);
+			Instantiate(splosion, transform.position, transform.rotation);
+			Destroy(gameObject);
 		}
 	}
 
 	private void OnTriggerStay(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -33,17 +33,17 @@ public class homingwaspfast : MonoBehaviour {
 
 	private void FixedUpdate () {
 		if (player != null) {
-			if (Vector3.Distance(base.transform.position, player.transform.position) < 500f) {
-				Vector3 vector = player.transform.position - base.transform.position;
-				base.transform.rotation = Quaternion.LookRotation(vector);
-				GetComponent<Rigidbody>().velocity = base.transform.forward * 50f;
+			if (Vector3.Distance(transform.position, player.transform.position) < 500f) {
+				Vector3 vector = player.transform.position - transform.position;
+				transform.rotation = Quaternion.LookRotation(vector);
+				GetComponent<Rigidbody>().velocity = transform.forward * 50f;
 				// X is forced to -10 after aiming, so the LookRotation X component is replaced and
 				// the missile always drifts toward -X.
 				GetComponent<Rigidbody>().velocity = new Vector3(-10f, GetComponent<Rigidbody>().velocity.y, GetComponent<Rigidbody>().velocity.z);
 				return;
 			}
 			// Leaving the 500-unit range destroys it without an explosion.
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -20,12 +20,12 @@ public class laserbullets : MonoBehaviour {
 	}
 
 	private void FixedUpdate () {
-		if (player != null && Vector3.Distance(base.transform.position, player.transform.position) < 500f) {
+		if (player != null && Vector3.Distance(transform.position, player.transform.position) < 500f) {
 			count++;
 			// With a threshold of 10, shots come every 11 steps; count starts at 151 so the first
 			// one is immediate.
 			if (count > 10) {
-				Instantiate(missile, base.transform.position, base.transform.rotation);
+				Instantiate(missile, transform.position, transform.rotation);
 				count = 0;
 			}
 		}

@@ -14,17 +14,17 @@ public class lasermove : MonoBehaviour {
 
 	private void OnTriggerEnter(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	private void OnTriggerStay(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -32,7 +32,7 @@ public class lasermove : MonoBehaviour {
 	private void Start () {	}
 
 	private void FixedUpdate () {
-		base.transform.Rotate(speed, 0f, 0f);
+		transform.Rotate(speed, 0f, 0f);
 		count++;
 		// The swing reverses after distance+1 steps; a sweep of 2*distance+2 steps is needed to
 		// return to the start angle.

@@ -15,17 +15,17 @@ public class leftandright : MonoBehaviour {
 
 	private void OnTriggerEnter(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	private void OnTriggerStay(Collider other) {
 		if (other.tag == "bullet") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
+			Instantiate(splosion, transform.position, transform.rotation);
 			Destroy(other.gameObject);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -33,7 +33,7 @@ public class leftandright : MonoBehaviour {
 	private void Start () {	}
 
 	private void FixedUpdate () {
-		base.transform.Rotate(0f, speed, 0f);
+		transform.Rotate(0f, speed, 0f);
 		count++;
 		if (count > distance) {
 			count = 0;

@@ -28,10 +28,10 @@ public class minemove : MonoBehaviour {
 		xspeed = 0.6f;
 		yspeed = 0.6f;
 		zspeed = 0.6f;
-		distancex = base.transform.position.x % 100f;
+		distancex = transform.position.x % 100f;
 		// Distances are crossed: distancey comes from Z and distancez from Y.
-		distancey = base.transform.position.z % 100f;
-		distancez = base.transform.position.y % 100f;
+		distancey = transform.position.z % 100f;
+		distancez = transform.position.y % 100f;
 		// % keeps the sign of the position, so negatives are flipped; for example, x = -237 gives
 		// 37.
 		if (distancex < 0f) {
@@ -49,7 +49,7 @@ public class minemove : MonoBehaviour {
 		xcount++;
 		ycount++;
 		zcount++;
-		base.transform.Translate(xspeed, yspeed, zspeed);
+		transform.Translate(xspeed, yspeed, zspeed);
 		if (xcount > distancex) {
 			xspeed = -xspeed;
 			xcount = 0;

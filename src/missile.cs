@@ -9,8 +9,8 @@ public class missile : MonoBehaviour {
 	public GameObject splosion;
 	private void OnTriggerEnter(Collider other) {
 		if (other.tag == "killer") {
-			Instantiate(splosion, base.transform.position, base.transform.rotation);
-			Destroy(base.gameObject);
+			Instantiate(splosion, transform.position, transform.rotation);
+			Destroy(gameObject);
 		}
 	}
 
@@ -21,6 +21,6 @@ public class missile : MonoBehaviour {
 
 	private void FixedUpdate () {
 		// Moving by setting position skips physics, so only the trigger reacts to hits.
-		base.transform.position = new Vector3(base.transform.position.x + base.transform.forward.x * speed, base.transform.position.y + base.transform.forward.y * speed, base.transform.position.z + base.transform.forward.z * speed);
+		transform.position = new Vector3(transform.position.x + transform.forward.x * speed, transform.position.y + transform.forward.y * speed, transform.position.z + transform.forward.z * speed);
 	}
 }

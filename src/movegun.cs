@@ -12,7 +12,7 @@ public class movegun : MonoBehaviour {
 
 	private void FixedUpdate () {
 		count++;
-		base.transform.Translate(xspeed, 0f, 0f);
+		transform.Translate(xspeed, 0f, 0f);
 		if (count > 150) {
 			count = 0;
 			xspeed = -xspeed;

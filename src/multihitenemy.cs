@@ -14,8 +14,8 @@ public class multihitenemy : MonoBehaviour {
 			Destroy(other.gameObject);
 			// A value of 0 or less set in the inspector makes the first hit fatal.
 			if (hits < 1) {
-				Instantiate(splosion, base.transform.position, base.transform.rotation);
-				Destroy(base.gameObject);
+				Instantiate(splosion, transform.position, transform.rotation);
+				Destroy(gameObject);
 			}
 		}
 	}

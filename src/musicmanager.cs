@@ -21,7 +21,7 @@ public class musicmanager : MonoBehaviour {
 			mang = this;
 		}
 		// DontDestroyOnLoad runs even for duplicates, so every copy survives scene changes.
-		DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		SceneManager.activeSceneChanged += (from, to) => OnSceneWasChanged();
 	}
 

@@ -14,7 +14,7 @@ public class ringbullethumongous : MonoBehaviour {
 
 	private void OnTriggerEnter(Collider other) {
 		if (other.tag == "killer") {
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -24,11 +24,11 @@ public class ringbullethumongous : MonoBehaviour {
 	private void FixedUpdate () {
 		count++;
 		if (count > 1000) {
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
-		base.transform.Translate(xspeed, yspeed, zspeed);
+		transform.Translate(xspeed, yspeed, zspeed);
 		// Scale grows 0.2% per step, about 7.4x after 1000 steps.
-		base.gameObject.transform.localScale = new Vector3(base.gameObject.transform.localScale.x * 1.002f, base.gameObject.transform.localScale.y * 1.002f, base.gameObject.transform.localScale.z * 1.002f);
-		base.gameObject.transform.Rotate(0f, 0f, 0.2f);
+		gameObject.transform.localScale = new Vector3(gameObject.transform.localScale.x * 1.002f, gameObject.transform.localScale.y * 1.002f, gameObject.transform.localScale.z * 1.002f);
+		gameObject.transform.Rotate(0f, 0f, 0.2f);
 	}
 }

@@ -10,6 +10,6 @@ public class rotate : MonoBehaviour {
 	private void Start () {	}
 
 	private void FixedUpdate () {
-		base.gameObject.transform.Rotate(0f, 0f, speed);
+		gameObject.transform.Rotate(0f, 0f, speed);
 	}
 }

@@ -19,12 +19,12 @@ public class shootwasp : MonoBehaviour {
 	private void Update () {}
 
 	private void FixedUpdate () {
-		if (player != null && Vector3.Distance(base.transform.position, player.transform.position) < 300f) {
+		if (player != null && Vector3.Distance(transform.position, player.transform.position) < 300f) {
 			count++;
 			if (count > 150) {
 				// The prefab must have homingwaspfast, or GetComponent returns null and the
 				// assignment throws.
-				Instantiate(missile, base.transform.position, base.transform.rotation).GetComponent<homingwaspfast>().player = player;
+				Instantiate(missile, transform.position, transform.rotation).GetComponent<homingwaspfast>().player = player;
 				count = 0;
 			}
 		}

@@ -15,7 +15,7 @@ public class slide : MonoBehaviour {
 
 	private void FixedUpdate () {
 		count++;
-		base.transform.Translate(0f, speed, 0f);
+		transform.Translate(0f, speed, 0f);
 		if (count > 100) {
 			count = 0;
 			speed = -speed;

@@ -18,8 +18,8 @@ public class weakpoint : MonoBehaviour {
 			gameObject.GetComponent<Renderer>().material.SetColor(
 				"_Color", new Color((1f - energy) * 2f, energy + 0.3f, 0f));
 			if (energy < 0f) {
-				Instantiate(splosion, base.transform.position, base.transform.rotation);
-				Destroy(base.gameObject);
+				Instantiate(splosion, transform.position, transform.rotation);
+				Destroy(gameObject);
 			}
 		}
 	}
