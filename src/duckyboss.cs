@@ -26,7 +26,7 @@ public class duckyboss: MonoBehaviour
 	/// </summary>
 	public static int phase =1;
 	int shootcount; 
-	int bulletcount; 
+	int waspcount; 
 	public int state;
 	// Start is called before the first frame update
 	void Start() 
@@ -66,11 +66,11 @@ public class duckyboss: MonoBehaviour
 		// Both timers start from zero, so the first spread comes 301 physics steps after load
 		// rather than straight away.
 		shootcount =0; 
-		bulletcount = 0; 
+		waspcount = 0; 
 	}
 	
 	/// <summary>
-	/// This runs on fixed physics steps, so every shootcount and bulletcount threshold is counted
+	/// This runs on fixed physics steps, so every shootcount and waspcount threshold is counted
 	/// in physics steps, not in seconds.
 	/// </summary>
 	void FixedUpdate() 
@@ -86,24 +86,24 @@ public class duckyboss: MonoBehaviour
 				phase = 2; 
 				weakpoint2.active = true; 
 				shootcount = 0; 
-				bulletcount = 0; 
+				waspcount = 0; 
 			} 
 			else 
 			{ 
-				// bulletcount keeps rising while the player is close. The first time the player is
+				// waspcount keeps rising while the player is close. The first time the player is
 				// more than 3000 units away, a wasp spawns at once if the count is already over
 				// 500.
 				shootcount++; 
-				bulletcount++; 
+				waspcount++; 
 				transform.LookAt(player.transform); 
 				// A homing wasp is sent only at a distant player, and at most once every 501
 				// steps.
-				if (Vector3.Distance(transform.position,player.transform.position)>3000 &&bulletcount > 500)
+				if (Vector3.Distance(transform.position,player.transform.position)>3000 &&waspcount > 500)
 				{ 
 					GameObject fp = Instantiate(green, gun1.transform.position, gun1.transform.rotation); 
 					// The wasp is handed the player reference so it can home in on the player.
 					fp.GetComponent<greenwasp>().player = player; 
-					bulletcount= 0; 
+					waspcount= 0; 
 				} 
 				// Every 301 steps the boss fires the full spread from gun1.
 				if (shootcount > 300) 
@@ -221,7 +221,7 @@ public class duckyboss: MonoBehaviour
 						phase = 3;
 						Finalhead.active = true; 
 						shootcount = 0;
-						bulletcount = 0; 
+						waspcount = 0; 
 					} 
 					else 
 					{ 
@@ -242,7 +242,7 @@ public class duckyboss: MonoBehaviour
 							{ 
 								GameObject fp = Instantiate(green, gun2.transform.position, gun2.transform.rotation);
 								fp.GetComponent<greenwasp>().player = player; 
-								bulletcount= 0; 
+								waspcount= 0; 
 							} 
 							
 							// Same 25-bullet grid as phase 1, fired from gun2 at the 601st step.
@@ -359,7 +359,7 @@ public class duckyboss: MonoBehaviour
 							{ 
 								GameObject fp = Instantiate(green, gun3.transform.position, gun3.transform.rotation);
 								fp.GetComponent<greenwasp>().player = player; 
-								bulletcount= 0; 
+								waspcount= 0; 
 							} 
 							
 							GameObject b25 = Instantiate(bullet1, gun3.transform.position, gun3.transform.rotation);

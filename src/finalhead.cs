@@ -8,7 +8,7 @@ public class finalhead : MonoBehaviour
 { 
 	int state; 
 	int count;
-	int count2; 
+	int waspcount; 
 	public GameObject player; 
 	public GameObject bullet; 
 	public GameObject gun; 
@@ -50,14 +50,14 @@ public class finalhead : MonoBehaviour
 			if (player != null) 
 			{ 
 				count++;
-				count2++;
+				waspcount++;
 				// Wasps are sent only when the player is more than 4000 units from the weak point,
 				// and at most once every 301 steps.
-				if (count2 > 300 && weakpoint != null &&Vector3.Distance(weakpoint.transform.position, player.transform.position)>4000)
+				if (waspcount > 300 && weakpoint != null &&Vector3.Distance(weakpoint.transform.position, player.transform.position)>4000)
 				{ 
 					GameObject fp = Instantiate(green, gun.transform.position, gun.transform.rotation);
 					fp.GetComponent<greenwasp>().player = player; 
-					count2 = 0; 
+					waspcount = 0; 
 				} 
 				if (count > 250) 
 				{ 

@@ -10,32 +10,32 @@ public class ghost : MonoBehaviour {
 
 	// Use this for initialization
 	private void Start () {
-		SpriteRenderer component = gameObject.GetComponent<SpriteRenderer>();
-		Color color = component.color;
+		SpriteRenderer sprite = gameObject.GetComponent<SpriteRenderer>();
+		Color color = sprite.color;
 		color.a = 0.5f;
-		component.color = color;
+		sprite.color = color;
 	}
 
 	private void FixedUpdate () {
 		// Both blocks can run in one step when the flag flips; for example, reaching alpha 0 sets
 		// darkening false, and the second block then adds 0.01 in that same step.
 		if (darkening) {
-			SpriteRenderer component = gameObject.GetComponent<SpriteRenderer>();
-			Color color = component.color;
+			SpriteRenderer sprite = gameObject.GetComponent<SpriteRenderer>();
+			Color color = sprite.color;
 			color.a -= 0.01f;
 			if (color.a <= 0f) {
 				darkening = false;
 			}
-			component.color = color;
+			sprite.color = color;
 		}
 		if (!darkening) {
-			SpriteRenderer component2 = gameObject.GetComponent<SpriteRenderer>();
-			Color color2 = component2.color;
-			color2.a += 0.01f;
-			if (color2.a >= 0.5f) {
+			SpriteRenderer sprite = gameObject.GetComponent<SpriteRenderer>();
+			Color color = sprite.color;
+			color.a += 0.01f;
+			if (color.a >= 0.5f) {
 				darkening = true;
 			}
-			component2.color = color2;
+			sprite.color = color;
 		}
 	}
 }

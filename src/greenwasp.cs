@@ -35,10 +35,10 @@ public class greenwasp : MonoBehaviour {
 
 	private void FixedUpdate () {
 		if (player != null) {
-			Vector3 vector = player.transform.position - transform.position;
+			Vector3 relativePos = player.transform.position - transform.position;
 			// LookRotation needs a non-zero vector, so it only gives a usable rotation while the
 			// two positions differ.
-			transform.rotation = Quaternion.LookRotation(vector);
+			transform.rotation = Quaternion.LookRotation(relativePos);
 			GetComponent<Rigidbody>().velocity = transform.forward * 200f;
 		}
 	}

@@ -30,8 +30,8 @@ public class homingwasp : MonoBehaviour {
 	private void FixedUpdate () {
 		if (player != null) {
 			if (Vector3.Distance(transform.position, player.transform.position) < 250f) {
-				Vector3 vector = player.transform.position - transform.position;
-				transform.rotation = Quaternion.LookRotation(vector);
+				Vector3 relativePos = player.transform.position - transform.position;
+				transform.rotation = Quaternion.LookRotation(relativePos);
 				// return skips the velocity reset below.
 				GetComponent<Rigidbody>().velocity = transform.forward * 20f;
 				return;

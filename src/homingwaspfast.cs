@@ -34,8 +34,8 @@ public class homingwaspfast : MonoBehaviour {
 	private void FixedUpdate () {
 		if (player != null) {
 			if (Vector3.Distance(transform.position, player.transform.position) < 500f) {
-				Vector3 vector = player.transform.position - transform.position;
-				transform.rotation = Quaternion.LookRotation(vector);
+				Vector3 relativePos = player.transform.position - transform.position;
+				transform.rotation = Quaternion.LookRotation(relativePos);
 				GetComponent<Rigidbody>().velocity = transform.forward * 50f;
 				// X is forced to -10 after aiming, so the LookRotation X component is replaced and
 				// the missile always drifts toward -X.

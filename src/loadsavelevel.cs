@@ -38,27 +38,27 @@ public class loadsavelevel : MonoBehaviour {
 				|| other.gameObject.tag == "Player") {
 			if (!handled) {
 				handled = true;
-				int x = Application.loadedLevel;
-				if (PlayerPrefs.HasKey("hitstaken" + x.ToString())) {
+				int level = Application.loadedLevel;
+				if (PlayerPrefs.HasKey("hitstaken" + level.ToString())) {
 					if (DIEHANDER.hitstaken <
-                        PlayerPrefs.GetInt("hitstaken" + x.ToString())) {
+                        PlayerPrefs.GetInt("hitstaken" + level.ToString())) {
 						PlayerPrefs.SetInt(
-							"hitstaken" + x.ToString(),
+							"hitstaken" + level.ToString(),
 							DIEHANDER.hitstaken
 						);
 					}
 				} else {
 					PlayerPrefs.SetInt(
-						"hitstaken" + x.ToString(),
+						"hitstaken" + level.ToString(),
 						DIEHANDER.hitstaken
 					);
 				}
-				PlayerPrefs.SetInt("level", x + 1);
+				PlayerPrefs.SetInt("level", level + 1);
 				PlayerPrefs.Save();
 				planerotator.checkpointed = false;
 				// The hit counter is reset before loading so the next level starts at zero.
 				DIEHANDER.hitstaken = 0;
-				Application.LoadLevel(x + 1);
+				Application.LoadLevel(level + 1);
 			}
 		}
 	}
