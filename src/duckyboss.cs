@@ -246,7 +246,7 @@ public class duckyboss: MonoBehaviour
 							} 
 							
 							// Same 25-bullet grid as phase 1, fired from gun2 at the 601st step.
-							GameObject b25 = Instantiate(bullet1, gun2.transform.position, gun2.transform.rotation);
+							Instantiate(bullet1, gun2.transform.position, gun2.transform.rotation);
 							
 							
 							GameObject b26 = Instantiate(bullet1, gun2.transform.position, gun2.transform.rotation);
@@ -362,7 +362,7 @@ public class duckyboss: MonoBehaviour
 								waspcount= 0; 
 							} 
 							
-							GameObject b25 = Instantiate(bullet1, gun3.transform.position, gun3.transform.rotation);
+							Instantiate(bullet1, gun3.transform.position, gun3.transform.rotation);
 							
 							
 							GameObject b26 = Instantiate(bullet1, gun3.transform.position, gun3.transform.rotation);

@@ -9,7 +9,7 @@ public class eagleend : MonoBehaviour
 	{ 
 		if (other.tag == "eagleend")
 		{ 
-			other.gameObject.GetComponent<bossone>().state = 1;
+			other.gameObject.GetComponent<bossone>().state = bossone.eagleend;
 		}
 	}
 	

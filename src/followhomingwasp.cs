@@ -45,7 +45,7 @@ public class followhomingwasp : MonoBehaviour {
 		if (following) {
 			transform.position = new Vector3(player.transform.position.x, transform.position.y, transform.position.z);
 			// Within half a unit of the endpoint in X, following ends; activated keeps the check
-			// at line 51 from restarting it, and speed 0 halts the chase.
+			// below from restarting it, and speed 0 halts the chase.
 			if (transform.position.x < endpoint.transform.position.x + 0.5 && transform.position.x > endpoint.transform.position.x - 0.5) {
 				following = false;
 				activated = true;

@@ -17,7 +17,7 @@ public class homer : MonoBehaviour
     {
         if (other.tag == "bullet")
         {
-            GameObject ex = Instantiate(splosion, transform.position, transform.rotation);
+            Instantiate(splosion, transform.position, transform.rotation);
             Destroy(other.gameObject);
             Destroy(gameObject);
         }    
@@ -27,7 +27,7 @@ public class homer : MonoBehaviour
     {
         if (other.tag == "bullet")
         {
-            GameObject ex = Instantiate(splosion, transform.position, transform.rotation);
+            Instantiate(splosion, transform.position, transform.rotation);
             Destroy(other.gameObject);
             Destroy(gameObject);
         }
