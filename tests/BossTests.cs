@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 and 17: boss one with its eagle end, and the ducky boss with its final head.</summary>
+/// <summary>Boss one with its eagle end, and the ducky boss with its final head.</summary>
 public class BossTests : Stage
 {
     static GameObject Part(GameObject boss, string name, float x = 0)

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 to 15: enemies shot down, escorts, chasers, shooters, enemy shots, motion and hazards.</summary>
+/// <summary>Enemies shot down, escorts, chasers, shooters, enemy shots, motion and hazards.</summary>
 public class EnemyTests : Stage
 {
     static GameObject Far() => Thing("player", "Player", 0, 300);

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 18 to 20 (music, tutorial prompts, the timed scene) and the scripts with no job.</summary>
+/// <summary>Music, tutorial prompts, the timed scene, and the scripts that only hold or ignore data.</summary>
 public class MiscTests : Stage
 {
     [Fact]

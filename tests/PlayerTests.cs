@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: the plane, its rig, damage, the laser, the retry, the ads and the level end.</summary>
+/// <summary>The plane, its rig, damage, the laser, the retry, the ads and the level end.</summary>
 public class PlayerTests : Stage
 {
     static readonly Vector3 Origin = new Vector3(0, 0, 0);
